@@ -129,7 +129,8 @@ namespace UnityEngine
 
         /// <summary>
         /// What each object active in the hierarchy shows, by path: text and colour, slider value,
-        /// image colour and texture, position when off the origin, rotation when turned.
+        /// image colour and texture, position when off the origin, rotation when turned; an object
+        /// that holds a sound and shows nothing is left out.
         /// </summary>
         public static Dictionary<string, string> View()
         {
@@ -143,7 +144,7 @@ namespace UnityEngine
                     {
                         case UI.Text text: parts.Add("\"" + text.text + "\" " + text.color); break;
                         case UI.Slider slider: parts.Add(FormattableString.Invariant($"slider {slider.value}")); break;
-                        case UI.RawImage image: parts.Add(image.color + " " + image.texture?.name); break;
+                        case UI.RawImage image: parts.Add((image.color + " " + image.texture?.name).Trim()); break;
                         case UI.Image image: parts.Add(image.color.ToString()); break;
                         case Transform t:
                             if (t.position.x != 0 || t.position.y != 0 || t.position.z != 0)
@@ -157,7 +158,10 @@ namespace UnityEngine
                             break;
                     }
                 }
-                view[shown.path] = string.Join(", ", parts).Trim();
+                if (parts.Count > 0 || shown.GetComponent<AudioSource>() == null)
+                {
+                    view[shown.path] = string.Join(", ", parts);
+                }
             }
             return view;
         }
