@@ -20,7 +20,7 @@ public static partial class Game
     /// <summary>
     /// Objects that a script shows on an event, so they start hidden.
     /// </summary>
-    static string[] hidden = { "Jumpscare", "Pressed", "EmittedLight", "Distraction", "Redbear666", "PointsText", "Points" };
+    static string[] hidden = { "Jumpscare", "Pressed", "EmittedLight", "Distraction", "Redbear666", "award2", "PointsText", "Points" };
 
     static void Menu()
     {

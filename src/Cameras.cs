@@ -67,6 +67,9 @@ public class Cameras : MonoBehaviour
         TwistedFredbearAI.jumpscare = false;
         cameraCurrent.SetActive(true);
         currentIndex = 0;
+        tabletActive = false;
+        heaterIsOn = false;
+        powerGeneratorIsOn = false;
         // Color channels run 0 to 1, so 255 just saturates them; only alpha 0 matters.
         transparent.r = 255;
         transparent.g = 255;

@@ -299,7 +299,7 @@ public class LevelManager : MonoBehaviour {
         if (highScore >= 5000 && highScore < 7500)
         {
             award1.color = Color.yellow;
-            award1.GetComponentInChildren<GameObject>().SetActive(false);
+            award1.transform.GetChild(0).gameObject.SetActive(false);
         }
         else if (highScore >= 7500)
         {

@@ -38,14 +38,15 @@ public class TimeManager : MonoBehaviour
     
 
     /// <summary>
-    /// Clears every character's static jumpscare flag and the camera index, because statics keep
-    /// their values across scene reloads after a death.
+    /// Clears every character's static jumpscare flag, the camera index and the hour, because statics
+    /// keep their values across scene reloads after a death.
     /// </summary>
     void Start()
 
     {
 
         InvokeRepeating("timer", 0, 1);
+        h = 0;
         power = 100;
         PowerDisplay.value = power;
 

@@ -135,6 +135,11 @@ namespace UnityEngine
         {
             rotation = rotation * Quaternion.Euler(x, y, z);
         }
+
+        public Transform GetChild(int index)
+        {
+            return gameObject.children[index].transform;
+        }
     }
 
     public class MonoBehaviour : Component

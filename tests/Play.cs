@@ -18,15 +18,16 @@ public static class Play
 
     /// <summary>
     /// Starts as a new run would: the scripts' static fields as they first were, and a fresh
-    /// high-score file.
+    /// high-score file holding the given lines.
     /// </summary>
-    public static string Start()
+    public static string Start(string prefs = "")
     {
         foreach ((FieldInfo field, object value) in first)
         {
             field.SetValue(null, value);
         }
         PlayerPrefs.path = Path.GetTempFileName();
+        File.WriteAllText(PlayerPrefs.path, prefs);
         return Game.Start();
     }
 
