@@ -32,6 +32,7 @@ public static partial class Game
         Engine.scenes[0] = Menu;
         Engine.scenes[1] = Night;
         Engine.scenes[2] = SixAM;
+        seenScene = -1;
         SceneManager.LoadScene(0);
         Engine.Frame();
         return Look();

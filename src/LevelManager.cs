@@ -67,6 +67,7 @@ public class LevelManager : MonoBehaviour {
     // Use this for initialization
     void Start () {
         mainS = main;
+        highScore = PlayerPrefs.GetInt("highscore");
         // Quality level is forced each time the menu starts; the toggle below flips between levels
         // 1 and 2, and only 2 shows as High.
         QualitySettings.SetQualityLevel(3);

@@ -130,7 +130,7 @@ namespace UnityEngine
         /// <summary>
         /// What each object active in the hierarchy shows, by path: text and colour, slider value,
         /// image colour and texture, position when off the origin, rotation when turned; an object
-        /// that holds a sound and shows nothing is left out.
+        /// that holds only a sound is left out.
         /// </summary>
         public static Dictionary<string, string> View()
         {
@@ -158,7 +158,7 @@ namespace UnityEngine
                             break;
                     }
                 }
-                if (parts.Count > 0 || shown.GetComponent<AudioSource>() == null)
+                if (shown.GetComponent<AudioSource>() == null || shown.components.Any(c => !(c is Transform || c is AudioSource)))
                 {
                     view[shown.path] = string.Join(", ", parts);
                 }

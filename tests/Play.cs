@@ -37,6 +37,14 @@ public static class Play
     }
 
     /// <summary>
+    /// Sets a threat's level in the menu with its + button.
+    /// </summary>
+    public static void Level(int threat, int level)
+    {
+        Type(Enumerable.Repeat("up " + threat, level).ToArray());
+    }
+
+    /// <summary>
     /// What the object at that path shows now, or null while it is out of view.
     /// </summary>
     public static string Shows(string path)
