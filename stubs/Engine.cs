@@ -52,11 +52,12 @@ namespace UnityEngine
             foreach (MonoBehaviour behaviour in behaviours.Where(b => !b.started))
             {
                 behaviour.started = true;
+                behaviour.update = behaviour.Message("Update");
                 behaviour.Message("Start")?.Invoke();
             }
             foreach (MonoBehaviour behaviour in behaviours)
             {
-                behaviour.Message("Update")?.Invoke();
+                behaviour.update?.Invoke();
             }
             foreach (Invoke invoke in invokes.ToList())
             {

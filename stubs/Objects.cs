@@ -145,6 +145,7 @@ namespace UnityEngine
     public class MonoBehaviour : Component
     {
         internal bool started;
+        internal System.Action update;
 
         internal System.Action Message(string method)
         {
