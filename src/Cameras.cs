@@ -70,6 +70,10 @@ public class Cameras : MonoBehaviour
         tabletActive = false;
         heaterIsOn = false;
         powerGeneratorIsOn = false;
+        flashlightIsOn = false;
+        audioIsPlaying = false;
+        DoorLightLeft.leftLight = false;
+        DoorLightRight.rightLight = false;
         // Color channels run 0 to 1, so 255 just saturates them; only alpha 0 matters.
         transparent.r = 255;
         transparent.g = 255;
@@ -119,6 +123,10 @@ public class Cameras : MonoBehaviour
         {
             ChargeMusicBox.GetComponentInChildren<Slider>().value = musicBoxBattery;
 
+        }
+        else
+        {
+            ChargeMusicBox.GetComponentInChildren<Slider>().value = 0;
         }
 
         // Any jumpscare flag closes the tablet and removes its button; this repeats every frame
@@ -271,7 +279,8 @@ public class Cameras : MonoBehaviour
 
     /// <summary>
     /// Like closing the tablet, but the flashlight stays off, since this runs on death or power
-    /// loss.
+    /// loss. Update starts it every frame after either, so the closing sound plays only while the
+    /// tablet is still up.
     /// </summary>
     IEnumerator TurnOff()
     {
@@ -293,8 +302,11 @@ public class Cameras : MonoBehaviour
 
         ResetVentilation.position = new Vector2(10000, 10000);
 
+        if (tabletActive)
+        {
+            TabletClosed.Play();
+        }
         tabletActive = false;
-        TabletClosed.Play();
         Flashlight.SetActive(false);
         tablet.SetActive(false);
         yield return null;

@@ -10,12 +10,13 @@ public class DoorLightRight : MonoBehaviour {
 
     void OnMouseDown()
     {
+        StopAllCoroutines();
         StartCoroutine(Light());
     }
 
     /// <summary>
     /// The door sprite is swapped for the lit one for 1.5 s; rightLight is true only during that
-    /// window.
+    /// window, which a new tap starts again.
     /// </summary>
     IEnumerator Light()
     {

@@ -68,9 +68,9 @@ public class LevelManager : MonoBehaviour {
     void Start () {
         mainS = main;
         highScore = PlayerPrefs.GetInt("highscore");
-        // Quality level is forced each time the menu starts; the toggle below flips between levels
-        // 1 and 2, and only 2 shows as High.
-        QualitySettings.SetQualityLevel(3);
+        // Quality level is forced to High each time the menu starts; the toggle below flips between
+        // levels 1 and 2, and only 2 shows as High.
+        QualitySettings.SetQualityLevel(2);
         halftransparent.r = 255;
         halftransparent.g = 255;
         halftransparent.b = 255;
@@ -270,7 +270,9 @@ public class LevelManager : MonoBehaviour {
             VE.text = "Low";
         }
 
-        // The high score is saved only while TimeManager.h reads 6 and the current score beats it.
+        // The high score is saved on the menu's first frame after a won night, when TimeManager.h
+        // reads 6 and the current score beats it; the hour is then cleared so that levels changed
+        // afterwards are not saved.
         if (TimeManager.h == 6)
         {
             if (pointValue > highScore)
@@ -281,7 +283,7 @@ public class LevelManager : MonoBehaviour {
             {
                 highScore = PlayerPrefs.GetInt("highscore");
             }
-           
+            TimeManager.h = 0;
         }
 
         // Re-read every frame, so the shown high score always matches what is stored.

@@ -169,6 +169,11 @@ namespace UnityEngine
             Engine.coroutines.RemoveAll(c => c.routine == routine);
         }
 
+        public void StopAllCoroutines()
+        {
+            Engine.coroutines.RemoveAll(c => c.owner == this);
+        }
+
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
             Engine.invokes.Add(new Engine.Invoke { owner = this, method = Message(methodName), due = Time.time + time, rate = repeatRate });

@@ -44,11 +44,11 @@ public class MenuTests
     public void EffectsFlipBetweenHighAndLow()
     {
         Play.Start();
-        Assert.Equal("\"Low\" white", Play.Shows("VE"));
-        Play.Type("effects");
         Assert.Equal("\"High\" white", Play.Shows("VE"));
         Play.Type("effects");
         Assert.Equal("\"Low\" white", Play.Shows("VE"));
+        Play.Type("effects");
+        Assert.Equal("\"High\" white", Play.Shows("VE"));
     }
 
     [Fact]
@@ -57,6 +57,8 @@ public class MenuTests
         Play.Start();
         Play.Level(8, 20);
         Play.Type("go", "wait 360", "wait 25");
+        Assert.Equal("\"1000\" white", Play.Shows("hSDisplay"));
+        Play.Type("all 20");
         Assert.Equal("\"1000\" white", Play.Shows("hSDisplay"));
         Play.Start(File.ReadAllText(PlayerPrefs.path));
         Assert.Equal("\"1000\" white", Play.Shows("hSDisplay"));

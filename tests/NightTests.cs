@@ -173,7 +173,7 @@ public class NightTests
     public void NightAfterAWinStartsAt0001WithTheTabletDownAndNothingOn()
     {
         Play.Start();
-        Play.Type("go", "wait 330", "tablet", "heater", "wait 40");
+        Play.Type("go", "wait 330", "flashlight on", "tablet", "heater", "wait 40");
         Assert.Contains("scene 0", Play.Type("wait 30"));
         Play.Type("go");
         Assert.Equal("\"00:01\" white", Play.Shows("TimeDisplay"));
