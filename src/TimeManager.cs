@@ -19,7 +19,7 @@ public class TimeManager : MonoBehaviour
 
 {
 
-    public UnityEngine.UI.Text TimeDisplay;
+    public Text TimeDisplay;
 
     private int m = 0;
 
