@@ -30,7 +30,7 @@ public class TimeManager : MonoBehaviour
     public static float power;
     public Slider PowerDisplay;
     public Text PowerTextDisplay;
-    float powerBaseMin;
+    float powerDrain;
     int powerInt;
 
 	public GameObject Static;
@@ -98,42 +98,42 @@ public class TimeManager : MonoBehaviour
         powerInt = (int)power;
         if (power > 0)
         {
-            powerBaseMin = 0f;
+            powerDrain = 0f;
             if (Cameras.tabletActive)
             {
-                powerBaseMin += 0.25f;
+                powerDrain += 0.25f;
             }
             if (Cameras.audioIsPlaying)
             {
-                powerBaseMin += 0.25f;
+                powerDrain += 0.25f;
             }
             if (Cameras.heaterIsOn)
             {
-                powerBaseMin += 0.5f;
+                powerDrain += 0.5f;
             }
             if (Cameras.flashlightIsOn)
             {
-                powerBaseMin += 0.25f;
+                powerDrain += 0.25f;
             }
             if (DoorLightLeft.leftLight)
             {
-                powerBaseMin += 0.25f;
+                powerDrain += 0.25f;
             }
             if (DoorLightRight.rightLight)
             {
-                powerBaseMin += 0.25f;
+                powerDrain += 0.25f;
             }
             // The generator takes off 0.25 only when something is drawing power, so the drain
             // never goes negative. Example: heater plus tablet is 0.75, minus 0.25 gives 0.5 per
             // second.
             if (Cameras.powerGeneratorIsOn)
             {
-                if (powerBaseMin > 0)
+                if (powerDrain > 0)
                 {
-                    powerBaseMin -= 0.25f;
+                    powerDrain -= 0.25f;
                 }
             }
-            power -= powerBaseMin;
+            power -= powerDrain;
             // Clamped so the slider and text never show negative power.
             if (power <= 0)
             {
