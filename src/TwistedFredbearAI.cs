@@ -12,7 +12,7 @@ public class TwistedFredbearAI : MonoBehaviour
     int stepsAway;
     public static bool jumpscare = false;
     int heat = 0;
-    int corF = 0;
+    int heatingRunning = 0;
     public GameObject Jumpscare;
     public AudioSource JumpscareSound;
     public GameObject PitchBlack;
@@ -57,8 +57,8 @@ public class TwistedFredbearAI : MonoBehaviour
     }
 
     /// <summary>
-    /// Adds one heat per second while the heater stays on, then clears corF so Update can start it
-    /// again on the next heater use.
+    /// Adds one heat per second while the heater stays on, then clears heatingRunning so Update can
+    /// start it again on the next heater use.
     /// </summary>
     IEnumerator Heating()
     {
@@ -70,7 +70,7 @@ public class TwistedFredbearAI : MonoBehaviour
         if (Cameras.heaterIsOn == false)
         {
             StopCoroutine(Heating());
-            corF = 0;
+            heatingRunning = 0;
         }
     }
     IEnumerator Scare()
@@ -105,10 +105,10 @@ public class TwistedFredbearAI : MonoBehaviour
             transform.position = new Vector3(-1000f, -1000f, 1000f);
         }
 
-        // corF keeps more than one Heating coroutine from running at once.
-        if (Cameras.heaterIsOn && corF == 0)
+        // heatingRunning keeps more than one Heating coroutine from running at once.
+        if (Cameras.heaterIsOn && heatingRunning == 0)
         {
-            corF = 1;
+            heatingRunning = 1;
             StartCoroutine(Heating());
         }
     }
